@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PlantRot : MonoBehaviour
+{
+    public List<GameObject> plants = new List<GameObject>();
+    public float[] Rotspeed;
+   
+    void Update()
+    {
+        // rotation.x is a quaternion component, not an angle, so the turn rate follows the current
+        // orientation.
+        plants[0].transform.Rotate(plants[0].transform.rotation.x * Rotspeed[0] * Time.deltaTime,0,0 );
+    
+        // The second plant's rate is read from the first plant's rotation.
+        plants[1].transform.Rotate(0, plants[0].transform.rotation.y * Rotspeed[1] * Time.deltaTime, 0);
+    }
+}
