@@ -39,13 +39,8 @@ public class ObjectActivator : MonoBehaviour
             objectsToActivate[currentIndex].SetActive(true);
 
             // 다음 오브젝트로 넘어가기 전에 현재 오브젝트가 작동하는 시간 대기
+            yield return new WaitForSeconds(activationIntervals[currentIndex]);
             currentIndex++;
-            // The wait after object n uses interval n+1, so interval 0 is never used and the last
-            // object gets no wait before it is hidden.
-            if (currentIndex < activationIntervals.Count)
-            {
-                yield return new WaitForSeconds(activationIntervals[currentIndex]);
-            }
         }
         // Hides the final object once the sequence ends.
         if(objectsToActivate.Count > 0)

@@ -12,7 +12,6 @@ public class PlantRot : MonoBehaviour
         // orientation.
         plants[0].transform.Rotate(plants[0].transform.rotation.x * Rotspeed[0] * Time.deltaTime,0,0 );
     
-        // The second plant's rate is read from the first plant's rotation.
-        plants[1].transform.Rotate(0, plants[0].transform.rotation.y * Rotspeed[1] * Time.deltaTime, 0);
+        plants[1].transform.Rotate(0, plants[1].transform.rotation.y * Rotspeed[1] * Time.deltaTime, 0);
     }
 }

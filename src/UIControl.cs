@@ -11,16 +11,20 @@ public class UIControl : MonoBehaviour
     {
         if (canMove)
         {
-            // The values below are worked out but never applied to the object.
             float rotation = Mathf.PingPong(Time.time * rotationSpeed, rotationRange);
             // Subtracting half the range centres the swing; a 45 range gives -22.5 to 22.5.
             float OffsetRotation = rotationRange / 2;
 
             // 회전 기본 위치 조정
             float currentRotation = rotation - OffsetRotation;
+            transform.localRotation = Quaternion.Euler(0, 0, currentRotation);
 
             // 깜빡임 효과 (알파값 사용)
             float alpha = Mathf.PingPong(Time.time * blinkSpeed, 1);
+            UnityEngine.UI.Image image = GetComponent<UnityEngine.UI.Image>();
+            Color color = image.color;
+            color.a = alpha;
+            image.color = color;
         }
          else
          {
