@@ -15,6 +15,7 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         internal static Scene? loaded, pending;
+        static bool announce;
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
@@ -22,19 +23,28 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName) => pending = new Scene { name = sceneName };
         public static void LoadScene(int sceneBuildIndex) => LoadScene(sceneBuildIndex.ToString());
 
-        // Drops every object not kept by DontDestroyOnLoad, then raises sceneLoaded.
+        // Drops every object not kept by DontDestroyOnLoad; the host then builds the new scene.
         internal static void Finish()
         {
             if (pending is not Scene scene) return;
             pending = null;
             foreach (GameObject g in GameObject.all.FindAll(g => g.transform.parent == null && !g.kept)) Engine.DestroyNow(g);
             loaded = scene;
-            sceneLoaded?.Invoke(scene, LoadSceneMode.Single);
+            announce = true;
+        }
+
+        // Raised in the next frame, once the new scene's objects have had Awake and OnEnable.
+        internal static void Announce()
+        {
+            if (!announce) return;
+            announce = false;
+            sceneLoaded?.Invoke(loaded.Value, LoadSceneMode.Single);
         }
 
         internal static void Reset()
         {
             loaded = pending = null;
+            announce = false;
             sceneLoaded = null;
         }
     }
