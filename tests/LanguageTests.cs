@@ -5,22 +5,20 @@ using Xunit;
 /// <summary>Job 13: language.</summary>
 public class LanguageTests : HostTest
 {
+    // A scene's language switch with one Korean and one English object; the English one starts hidden.
+    static (ChangeLeanguage, GameObject, GameObject) BuildScene() =>
+        (Make("Language").AddComponent<ChangeLeanguage>(), Make("Hi", "Korean"), Make("Hi", "English", active: false));
+
     [Fact]
     public void SwitchShowsOneLanguageSavedAcrossSceneLoads()
     {
-        GameObject korean = null, english = null;
-        SceneManager.sceneLoaded += (scene, mode) => (korean, english) = (Make("Hi", "Korean"), Make("Hi", "English"));
         GameObject keepLan = Make("KeepLan");
         KeepLeanguege keep = keepLan.AddComponent<KeepLeanguege>();
-        ChangeLeanguage change = keepLan.AddComponent<ChangeLeanguage>();
+        (ChangeLeanguage change, GameObject korean, GameObject english) = BuildScene();
         Host.Step(1, Frame);
         Assert.True(keep.iskorea);
         keep.Change();
         Assert.True(keep.isEnglish && !keep.iskorea);
-        SceneManager.LoadScene("1__MAIN__");
-        Host.Step(1, Frame);
-        Assert.True(korean.activeSelf && keepLan != null);
-        Assert.False(english.activeSelf);
 
         change.SwitchLanguage();
         Assert.True(english.activeSelf);
@@ -34,7 +32,23 @@ public class LanguageTests : HostTest
         change.SwitchLanguage();
         SceneManager.LoadScene("1__MAIN__");
         Host.Step(1, Frame);
-        Assert.True(english.activeInHierarchy);
+        Assert.True(korean == null && keepLan != null);
+        (change, korean, english) = BuildScene();
+        Host.Step(1, Frame);
+        Assert.True(english.activeSelf);
         Assert.False(korean.activeSelf);
+    }
+
+    [Fact]
+    public void WithNothingSavedASceneLoadShowsKorean()
+    {
+        Make("KeepLan").AddComponent<KeepLeanguege>();
+        SceneManager.LoadScene("1__MAIN__");
+        Host.Step(1, Frame);
+        (_, GameObject korean, GameObject english) = BuildScene();
+        english.SetActive(true);
+        Host.Step(1, Frame);
+        Assert.True(korean.activeSelf);
+        Assert.False(english.activeSelf);
     }
 }
