@@ -76,15 +76,14 @@ public class ImformationControl : MonoBehaviour
     {
         if(player.checkGear == true && gear == false && toGear == true)
         {
-            // toShout is set now, before the shoot panel appears after time[2].
             Invoke("TimeShout", time[2]);
-            toShout = true;
             gear = true;
         }
     }
 
     void TimeShout()
     {
+        toShout = true;
         gearIm.SetActive(false);
         shoutIm.SetActive(true);
     }

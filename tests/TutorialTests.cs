@@ -98,6 +98,8 @@ public class TutorialTests : HostTest
 
         Tap(KeyCode.Q);
         Tap(KeyCode.W);
+        Seconds(0.5f);
+        Tap(KeyCode.Q);
         Seconds(1.1f);
         Assert.True(c.shoutIm.activeSelf);
         Assert.False(c.gearIm.activeSelf || c.lastIm.activeSelf);
