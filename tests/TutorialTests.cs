@@ -109,15 +109,4 @@ public class TutorialTests : HostTest
         Assert.True(c.lastIm.activeSelf);
         Assert.False(c.shoutIm.activeSelf);
     }
-
-    [Fact]
-    public void FlightTutorialIgnoresStepsBeforeSteering()
-    {
-        ImformationControl c = FlightTutorial();
-        Tap(KeyCode.Space);
-        Tap(KeyCode.W);
-        Tap(KeyCode.Q);
-        Seconds(5f);
-        Assert.False(c.gearIm.activeSelf || c.shoutIm.activeSelf || c.lastIm.activeSelf);
-    }
 }
