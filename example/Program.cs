@@ -61,8 +61,8 @@ public static class Program
         missiles.launchPosition = Child("LaunchPosition", shipObject).transform;
         missiles.launchPosition.position = new Vector3(0f, 0f, 2f);
 
-        // Two meteors within the detection radius and one beyond it.
-        foreach (Vector3 position in new[] { new Vector3(5f, 2f, 20f), new Vector3(-8f, 0f, 15f), new Vector3(0f, 0f, 80f) })
+        // Two meteors within the detection radius at the start, and one beyond it that the ship dives toward.
+        foreach (Vector3 position in new[] { new Vector3(5f, 2f, 20f), new Vector3(-8f, 0f, 15f), new Vector3(0f, -35f, 55f) })
         {
             GameObject meteor = new GameObject("Meteor") { tag = "Meteo_1" };
             meteor.AddComponent<SphereCollider>().radius = 1.5f;
