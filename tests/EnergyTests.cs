@@ -22,7 +22,7 @@ public class EnergyTests : HostTest
         bars.sound.startPaticle = new[] { Hidden("Fire"), Make("Smoke") };
         bars.fade = Make("Fade").AddComponent<FadeIns>();
         (bars.fade.canvasGroup, bars.fade.fadeinTime) = (bars.fade.gameObject.AddComponent<CanvasGroup>(), 0f);
-        bars.delete = new[] { Make("D0"), Make("D1") };
+        bars.delete = new[] { bars.gameObject, Make("D1") };
         GameObject[] after = bars.after = new[] { Hidden(), Hidden(), Make("A2"), Hidden(), Hidden() };
 
         Host.Step(1, Frame);

@@ -194,7 +194,8 @@ namespace UnityEngine
         internal override void Cloned() => awoken = started = live = false;
 
         // Brings the messages up to date with the object's state: Awake once when first active,
-        // OnEnable and OnDisable as it goes live or not; deactivation stops coroutines and Invokes.
+        // OnEnable and OnDisable as it goes live or not; deactivation stops coroutines, and
+        // destruction its Invokes too.
         internal void Refresh()
         {
             bool active = !destroyed && gameObject.activeInHierarchy;
