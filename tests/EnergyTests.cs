@@ -21,7 +21,7 @@ public class EnergyTests : HostTest
         bars.sound = Make("Sounds").AddComponent<SoundsManager>();
         bars.sound.startPaticle = new[] { Hidden("Fire"), Make("Smoke") };
         bars.fade = Make("Fade").AddComponent<FadeIns>();
-        (bars.fade.canvasGroup, bars.fade.fadeinTime) = (bars.fade.gameObject.AddComponent<CanvasGroup>(), 0f);
+        (bars.fade.canvasGroup, bars.fade.fadeinTime, bars.fade.nextSceneName) = (bars.fade.gameObject.AddComponent<CanvasGroup>(), 0f, "End");
         bars.delete = new[] { bars.gameObject, Make("D1") };
         GameObject[] after = bars.after = new[] { Hidden(), Hidden(), Make("A2"), Hidden(), Hidden() };
 
@@ -52,6 +52,8 @@ public class EnergyTests : HostTest
         Assert.True(bars.fade.canvasGroup.alpha > 0f);
         Assert.True(space.ship.transform.position.z < 0f);
         Assert.Equal(90f * Time.time % 360f, planet.localRotation.eulerAngles.z, 1);
+        Seconds(1f);
+        Assert.Equal("End", Host.LoadedScene);
     }
 
     [Fact]
