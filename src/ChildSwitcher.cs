@@ -32,6 +32,7 @@ public class ChildSwitcher : MonoBehaviour
     /// </summary>
     IEnumerator SwitchChildCoroutine()
     {
+        yield return new WaitForSeconds(switchInterval);
         while (true)
         {
             // When disabled, the current child stays visible and the loop keeps waiting.

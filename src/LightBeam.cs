@@ -77,10 +77,10 @@ public class LightBeam : MonoBehaviour
                     break;
                 }
 
-                // The next cast starts at the hit point, so it can hit the same surface again at
-                // once.
+                // The next cast starts just off the hit point, so it cannot hit the same surface again
+                // at once.
                 direction = Vector3.Reflect(direction, hit.normal);
-                origin = hit.point;
+                origin = hit.point + direction * 0.01f;
                 currentReflections++;
             }
             else
@@ -127,8 +127,8 @@ public class LightBeam : MonoBehaviour
         Image childImage = target.GetComponentInChildren<Image>();
         if (childImage != null)
         {
-            // Only the first target's colour is stored; every target is reset to it.
-            if (originalImageColor == default(Color)) // 최초 저장
+            // Each newly hit target's own colour is stored, to be put back when the beam leaves it.
+            if (target != currentTarget) // 최초 저장
             {
                 originalImageColor = childImage.color;
             }

@@ -75,6 +75,7 @@ public class Missile : MonoBehaviour
             return;
         }
 
+        transform.rotation = Quaternion.LookRotation(direction);
         transform.Translate(direction.normalized * distanceThisFrame, Space.World);
     }
 

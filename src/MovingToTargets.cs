@@ -21,8 +21,11 @@ public class MovingToTargets : MonoBehaviour
         if (target != null)
         {
             // 대상의 방향으로 회전
-            Quaternion targetRotation = Quaternion.LookRotation(target.transform.position - transform.position);
-            transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, rotationSpeed * Time.deltaTime);
+            if (target.transform.position != transform.position)
+            {
+                Quaternion targetRotation = Quaternion.LookRotation(target.transform.position - transform.position);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, rotationSpeed * Time.deltaTime);
+            }
 
             // 대상 방향으로 이동
             transform.position = Vector3.MoveTowards(transform.position, target.transform.position, speed * Time.deltaTime);

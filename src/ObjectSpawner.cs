@@ -40,7 +40,7 @@ public class ObjectSpawner : MonoBehaviour
 
             // After 100 rejected tries the object is skipped, so fewer than numberOfObjects may
             // appear when the area is crowded.
-            if (attempts < 100)
+            if (IsPositionValid(randomPosition))
             {
                 spawnPositions.Add(randomPosition); // 유효한 위치 저장
                 // objectToSpawn must be non-empty, or Random.Range(0, 0) yields index 0 and

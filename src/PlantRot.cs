@@ -8,10 +8,8 @@ public class PlantRot : MonoBehaviour
    
     void Update()
     {
-        // rotation.x is a quaternion component, not an angle, so the turn rate follows the current
-        // orientation.
-        plants[0].transform.Rotate(plants[0].transform.rotation.x * Rotspeed[0] * Time.deltaTime,0,0 );
+        plants[0].transform.Rotate(Rotspeed[0] * Time.deltaTime,0,0 );
     
-        plants[1].transform.Rotate(0, plants[1].transform.rotation.y * Rotspeed[1] * Time.deltaTime, 0);
+        plants[1].transform.Rotate(0, Rotspeed[1] * Time.deltaTime, 0);
     }
 }

@@ -69,9 +69,7 @@ public class Player : MonoBehaviour
     bool isBacking = false;
     void Update()
     {
-        // Move also calls Turn, so steering and drift run twice per frame.
         Move();
-        Turn();
     }
 
     void Move()
@@ -239,6 +237,7 @@ public class Player : MonoBehaviour
         // instead.
         if (other.CompareTag("Meteo_1"))
         {
+            StopAllCoroutines();
             StartCoroutine(BlinkRed());
             if (gameManager != null)
             {
@@ -253,6 +252,7 @@ public class Player : MonoBehaviour
             // hitZone is cleared again when BlinkRed finishes.
             hitZone.SetActive(true);
 
+            StopAllCoroutines();
             StartCoroutine(BlinkRed());
         }
         else if (other.CompareTag("Target"))
@@ -293,8 +293,6 @@ public class Player : MonoBehaviour
             // Counts nominal intervals, not real time: 1 / 0.1 gives 10 switches.
             elapsedTime += blinkInterval;
         }
-        // Two hits in quick succession run overlapping blinks; the first to end restores the
-        // colours while the other keeps going.
         foreach (var renderer in childRenderers)
         {
             renderer.material.color = originalColors[renderer];

@@ -63,7 +63,7 @@ public class PlayerHandle : MonoBehaviour
         transform.rotation = targetRot;
 
         handleRotX = horizontal * turnSpeed * Time.deltaTime;
-        Quaternion targetAngle = Quaternion.Euler(transform.rotation.x, rotationZ, 0f);
+        Quaternion targetAngle = Quaternion.Euler(handleRotX, rotationZ, 0f);
         // The handle eases toward its target angle at handleSpeed.
         handle.transform.rotation = Quaternion.Slerp(handle.transform.rotation, targetAngle, Time.deltaTime * handleSpeed);
     }

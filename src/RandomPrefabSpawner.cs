@@ -37,7 +37,7 @@ public class RandomPrefabSpawner : MonoBehaviour
         }
 
         // 모든 프리팹이 배치되지 않았을 경우 경고
-        if (attempts <= 0)
+        if (spawned < spawnCount)
         {
             Debug.LogWarning("Prefab 스폰 중 지정한 조건에 맞는 위치를 찾지 못했습니다.");
         }

@@ -19,11 +19,13 @@ public class Score : MonoBehaviour
         {
             // Only objects tagged "Scores" count; each is hidden so it is counted once.
             score++;
+            sound.SetActive(false);
             sound.SetActive(true);
             UpdateScoreUI();
             other.gameObject.SetActive(false);
-            // Turns off the sound object after 0.7 seconds so the next pickup can turn it on
-            // again.
+            // Turns off the sound object 0.7 seconds after the last pickup; switching it off and on
+            // above replays it.
+            CancelInvoke("Delays");
             Invoke("Delays", 0.7f);
 
             // Checks for exactly 10, so success is shown once when that count is reached.

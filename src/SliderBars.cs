@@ -90,7 +90,5 @@ public class SliderBars : MonoBehaviour
         fade.StartClick(); 
         particle.SetActive(true);
         spaceShip.shipLading = true;
-        // Clearing fadeStart while the bar is still full makes Update start the sequence again.
-        fadeStart = false;
     }
 }

@@ -72,8 +72,6 @@ public class TargetFlow : MonoBehaviour
                     // 탐지 범위 안에 들어오면 이미지 변경
                     if (missailIMG != null && missailIMG.Length > 1)
                     {
-                        // The icon follows the last change only, so one meteor leaving resets it
-                        // even while others stay in range.
                         missailIMG[0].SetActive(false);
                         missailIMG[1].SetActive(true);
                     }
@@ -88,7 +86,7 @@ public class TargetFlow : MonoBehaviour
                     spawnedPrefabs.Remove(obj);
 
                     // 탐지 범위를 벗어나면 이미지 원상 복귀
-                    if (missailIMG != null && missailIMG.Length > 1)
+                    if (missailIMG != null && missailIMG.Length > 1 && spawnedPrefabs.Count == 0)
                     {
                         missailIMG[1].SetActive(false);
                         missailIMG[0].SetActive(true);
@@ -115,6 +113,14 @@ public class TargetFlow : MonoBehaviour
             // throws.
             Destroy(spawnedPrefabs[key]);
             spawnedPrefabs.Remove(key);
+        }
+
+        // Markers removed by this cleanup or by TargetDestroyed also put the icon back once none
+        // is left.
+        if (spawnedPrefabs.Count == 0 && missailIMG != null && missailIMG.Length > 1 && missailIMG[1].activeSelf)
+        {
+            missailIMG[1].SetActive(false);
+            missailIMG[0].SetActive(true);
         }
     }
 

@@ -49,8 +49,8 @@ public class FlightTests : HostTest
         Host.SetAxis("Horizontal", 1f);
         Seconds(1f);
         Vector3 turned = ship.transform.rotation.eulerAngles;
-        Assert.Equal(120f, turned.y, 0);
-        Assert.InRange(turned.z, 320f, 321f);
+        Assert.Equal(60f, turned.y, 0);
+        Assert.InRange(turned.z, 325f, 326f);
     }
 
     [Fact]
@@ -110,10 +110,11 @@ public class FlightTests : HostTest
         Assert.True(!rail.story.activeSelf && cam.elemental.activeSelf);
         float stop = cam.transform.position.x;
 
-        Host.SetAxis("Horizontal", 1f);
+        Host.SetAxis("Horizontal", -1f);
         Seconds(0.5f);
+        Assert.True(handle.handle.transform.rotation.x < 0f);
         Host.SetAxis("Horizontal", 0f);
-        Assert.Equal(45f, ship.transform.rotation.eulerAngles.y, 1);
+        Assert.Equal(315f, ship.transform.rotation.eulerAngles.y, 1);
         Vector3 from = ship.transform.position;
         Tap(KeyCode.W);
         Seconds(1f);

@@ -38,8 +38,6 @@ public class MoverTests : HostTest
         (bob.amplitude, bob.speed) = (0.5f, 2f);
         PlantRot plants = Make("Plants").AddComponent<PlantRot>();
         (plants.plants, plants.Rotspeed) = (new() { Make("P0"), Make("P1") }, new[] { 100f, 100f });
-        plants.plants[0].transform.rotation = Quaternion.Euler(30f, 0f, 0f);
-        plants.plants[1].transform.rotation = Quaternion.Euler(0f, 40f, 0f);
 
         Host.Step(1, Frame);
         Near(new Vector3(0f, 7.5f, 5f), cam.transform.position);
@@ -47,8 +45,8 @@ public class MoverTests : HostTest
         (ship.position, ship.rotation) = (new Vector3(5f, 0f, 10f), Quaternion.Euler(0f, 180f, 0f));
         Assert.DoesNotContain("reached", Console(() => Seconds(1f)));
         Assert.InRange(ball.transform.position.z, 16.25f, 16.35f);
-        Assert.InRange(plants.plants[0].transform.rotation.x, 0.5f, 0.65f);
-        Assert.InRange(plants.plants[1].transform.rotation.y, 0.65f, 0.8f);
+        Assert.InRange(plants.plants[0].transform.rotation.x, 0.75f, 0.8f);
+        Assert.InRange(plants.plants[1].transform.rotation.y, 0.75f, 0.8f);
 
         Assert.Contains("Meteor reached the spaceship!", Console(() => Seconds(3f)));
         Near(new Vector3(5f, 3f, 14f), chase.transform.position);
@@ -59,6 +57,7 @@ public class MoverTests : HostTest
         Near(new Vector3(5f, 0f, 8f), ahead.transform.position);
         Near(new Vector3(-5f, 0f, 12f).normalized, ahead.transform.forward);
         Assert.Equal(target.position, seeker.transform.position);
+        Assert.True(seeker.transform.forward.x < -0.9f);
         Near(new Vector3(-1f, 0f, 0f), nav.transform.forward);
         Near(new Vector3(0f, 0f, 5f * Time.time), roller.velocity);
         Near(target.position + Quaternion.Euler(0f, 22.5f * Time.time, 0f) * new Vector3(3f, 0f, 0f), orbit.transform.position);

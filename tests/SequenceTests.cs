@@ -48,10 +48,10 @@ public class SequenceTests : HostTest
         switcher.switchInterval = 1f;
 
         Host.Step(1, Frame);
-        Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(children, c => c.activeSelf));
+        Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(children, c => c.activeSelf));
         Seconds(1f);
-        Assert.True(children[2].activeSelf);
-        Seconds(1f);
+        Assert.True(children[1].activeSelf);
+        Seconds(2f);
         Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(children, c => c.activeSelf));
         switcher.isSwitchingEnabled = false;
         Seconds(2f);

@@ -107,11 +107,12 @@ public class WeaponTests : HostTest
         near.transform.position = new Vector3(0f, 0f, 11f);
         Host.Step(1, Frame);
         Assert.True(markers[0] == null);
-        Assert.True(flow.missailIMG[0].activeSelf && !flow.missailIMG[1].activeSelf);
+        Assert.True(!flow.missailIMG[0].activeSelf && flow.missailIMG[1].activeSelf);
 
         flow.TargetDestroyed(side);
         Seconds(0.1f);
         Assert.Empty(Markers());
+        Assert.True(flow.missailIMG[0].activeSelf && !flow.missailIMG[1].activeSelf);
         near.transform.position = new Vector3(0f, 0f, 5f);
         Host.Step(1, Frame);
         Object.Destroy(near);

@@ -246,6 +246,10 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Invocation { owner = this, method = method, at = Engine.now + time, frame = Engine.frame });
         }
 
+        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && i.method.Name == methodName);
+
+        public void StopAllCoroutines() => Engine.Stop(this);
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (!gameObject.activeInHierarchy)
