@@ -17,8 +17,7 @@ public class MoveTowardsTarget : MonoBehaviour
 
             Vector3 newPosition = player.position + forwardDirection * distanceFromPlayer;
 
-            Vector3 moveDirection = Vector3.MoveTowards(transform.position, newPosition, moveSpeed * Time.deltaTime);
-            transform.position = moveDirection;
+            transform.position = Vector3.MoveTowards(transform.position, newPosition, moveSpeed * Time.deltaTime);
 
             Vector3 direction = target.position - transform.position;
             // LookRotation is skipped for a zero vector, which has no direction.

@@ -180,8 +180,7 @@ public class Player : MonoBehaviour
         rb.velocity = movement;
 
         // 기울기 변화에 대한 부드러운 회전
-        Quaternion currentRotation = transform.rotation;
-        Vector3 currentEulerAngles = currentRotation.eulerAngles;
+        Vector3 currentEulerAngles = transform.rotation.eulerAngles;
         // LerpAngle takes the short way across the 0/360 wrap; rate 2 closes about a third of the
         // gap per frame at 60 fps.
         float smoothX = Mathf.LerpAngle(currentEulerAngles.x, targetX, Time.deltaTime * 2);

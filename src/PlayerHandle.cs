@@ -31,8 +31,6 @@ public class PlayerHandle : MonoBehaviour
     /// </summary>
     void Move()
     {
-        float horizontal = Input.GetAxis("Horizontal");
-
         // Stop is checked first, so a stop input and a go input in the same frame leave the ship
         // stopped.
         if(Input.GetKeyUp(KeyCode.JoystickButton12) || Input.GetKeyUp(KeyCode.JoystickButton14) || Input.GetKeyUp(KeyCode.JoystickButton16) || Input.GetKeyDown(KeyCode.S)) 
@@ -49,9 +47,8 @@ public class PlayerHandle : MonoBehaviour
 
         Vector3 forwardDirection = new Vector3(0f, vertical, 0f);
         // Normalizing keeps the step length at speed times deltaTime whatever vertical's size.
-        Vector3 endSpaceMove = transform.TransformDirection(forwardDirection).normalized * speed * Time.deltaTime;
-        Vector3 newPos = transform.position + endSpaceMove;
-        transform.position = newPos;
+        Vector3 worldMove = transform.TransformDirection(forwardDirection).normalized * speed * Time.deltaTime;
+        transform.position += worldMove;
     }
     void Turn()
     {
@@ -59,8 +56,7 @@ public class PlayerHandle : MonoBehaviour
         // Yaw accumulates from the horizontal axis; X and Z are held at rotationX and rotationZ.
         currentYRotation += horizontal * turnSpeed * Time.deltaTime;
 
-        Quaternion targetRot = Quaternion.Euler(rotationX, currentYRotation, rotationZ);
-        transform.rotation = targetRot;
+        transform.rotation = Quaternion.Euler(rotationX, currentYRotation, rotationZ);
 
         handleRotX = horizontal * turnSpeed * Time.deltaTime;
         Quaternion targetAngle = Quaternion.Euler(handleRotX, rotationZ, 0f);
