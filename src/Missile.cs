@@ -110,11 +110,11 @@ public class Missile : MonoBehaviour
 
     private void ActivateParticle(Vector3 position)
     {
-        GameObject particle = ObjectPool.Instance?.GetParticle();
-        if (particle != null)
+        GameObject pooledParticle = ObjectPool.Instance?.GetParticle();
+        if (pooledParticle != null)
         {
-            particle.transform.position = position;
-            particle.SetActive(true);
+            pooledParticle.transform.position = position;
+            pooledParticle.SetActive(true);
         }
         else
         {

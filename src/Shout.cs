@@ -28,14 +28,14 @@ public class Shout : MonoBehaviour
 
     void Shoots()
     {
-        Vector3 shoot = fpsCam.transform.position;
+        Vector3 rayOrigin = fpsCam.transform.position;
         RaycastHit hit;
         Vector3 rayDirection = fpsCam.transform.forward;
 
         
         // Any collider counts, not only meteors, and the bullet is aimed by playerPos, not by the
         // hit point.
-        if (Physics.Raycast(shoot, rayDirection, out hit, range))
+        if (Physics.Raycast(rayOrigin, rayDirection, out hit, range))
         {
             if (bullets != null)
             {

@@ -13,10 +13,10 @@ public class UIControl : MonoBehaviour
         {
             float rotation = Mathf.PingPong(Time.time * rotationSpeed, rotationRange);
             // Subtracting half the range centres the swing; a 45 range gives -22.5 to 22.5.
-            float OffsetRotation = rotationRange / 2;
+            float offsetRotation = rotationRange / 2;
 
             // 회전 기본 위치 조정
-            float currentRotation = rotation - OffsetRotation;
+            float currentRotation = rotation - offsetRotation;
             transform.localRotation = Quaternion.Euler(0, 0, currentRotation);
 
             // 깜빡임 효과 (알파값 사용)
