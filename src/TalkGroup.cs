@@ -40,7 +40,7 @@ public class TalkGroup : MonoBehaviour
 
             // An entry named "Blank" lets the player move and pauses until ResumeFromBlank is
             // called.
-            if (talkGroup[i].gameObject.name == "Blank")
+            if (talkGroup[i].name == "Blank")
             {
                 uiControl.canMove = true; // "Blank"가 활성화되면 canMove = true로 변경
                 stopBlanck = true;

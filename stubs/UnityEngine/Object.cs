@@ -56,7 +56,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; private set; }
-        public GameObject gameObject => this;
 
         // A scene asks for a UI object with typeof(RectTransform), which takes the Transform's place.
         public GameObject(string name, params Type[] components)
