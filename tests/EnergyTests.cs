@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 17: energy and landing.</summary>
+/// <summary>Energy and landing.</summary>
 public class EnergyTests : HostTest
 {
     static Slider Bar() => Make("Slider", ui: true).AddComponent<Slider>();

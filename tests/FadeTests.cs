@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 3: fades.</summary>
+/// <summary>Fades.</summary>
 public class FadeTests : HostTest
 {
     [Fact]

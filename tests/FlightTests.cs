@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 and 6: ship flight; handle ship and cameras on rails.</summary>
+/// <summary>Ship flight; handle ship and cameras on rails.</summary>
 public class FlightTests : HostTest
 {
     static Player Ship()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Job 13: language.</summary>
+/// <summary>Language.</summary>
 public class LanguageTests : HostTest
 {
     // A scene's language switch with one Korean and one English object; the English one starts hidden.

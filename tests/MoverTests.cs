@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 20: followers and movers.</summary>
+/// <summary>Followers and movers.</summary>
 public class MoverTests : HostTest
 {
     static T On<T>(string name, float x, float y, float z) where T : Component => At(Make(name), x, y, z).AddComponent<T>();

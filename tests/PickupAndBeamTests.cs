@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 10 and 18: pickups; light beam.</summary>
+/// <summary>Pickups; light beam.</summary>
 public class PickupAndBeamTests : HostTest
 {
     [Fact]

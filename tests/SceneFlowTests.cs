@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.Video;
 using Xunit;
 
-/// <summary>Job 12: scene flow.</summary>
+/// <summary>Scene flow.</summary>
 public class SceneFlowTests : HostTest
 {
     static string After(System.Action click)

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 2: sequences.</summary>
+/// <summary>Sequences.</summary>
 public class SequenceTests : HostTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 19: spawners.</summary>
+/// <summary>Spawners.</summary>
 public class SpawnerTests : HostTest
 {
     static GameObject[] Tagged(string tag) => GameObject.FindGameObjectsWithTag(tag);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 16: talk and NPC.</summary>
+/// <summary>Talk and NPC.</summary>
 public class TalkTests : HostTest
 {
     [Fact]

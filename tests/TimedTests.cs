@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: timed reveals and removals.</summary>
+/// <summary>Timed reveals and removals.</summary>
 public class TimedTests : HostTest
 {
     [Fact]

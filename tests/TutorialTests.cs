@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 14 and 15: illustrated and flight tutorials.</summary>
+/// <summary>Illustrated and flight tutorials.</summary>
 public class TutorialTests : HostTest
 {
     static HandleRotation Handle()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 4: UI motion.</summary>
+/// <summary>UI motion.</summary>
 public class UiMotionTests : HostTest
 {
     [Fact]

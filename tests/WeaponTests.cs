@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7, 8 and 9: missiles and score, gun, target markers.</summary>
+/// <summary>Missiles and score, gun, target markers.</summary>
 public class WeaponTests : HostTest
 {
     static MissileManager Launcher(out GameManager game)

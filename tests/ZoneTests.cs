@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 11: zones.</summary>
+/// <summary>Zones.</summary>
 public class ZoneTests : HostTest
 {
     [Fact]
